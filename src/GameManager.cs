@@ -644,15 +644,12 @@ public class GameManager : MonoBehaviour
 		Instantiate (Effect, playerPositionForEffect, EffectRotation);
 		Players [playerToSwap].transform.root.gameObject.SetActive (true);
 		// activePlayer is updated before the new vehicle is positioned. If playerToSwap equals the
-		// current index, the same vehicle is switched off and on again, and its velocity below is
-		// doubled.
+		// current index, the same vehicle is switched off and on again and keeps its velocity.
 		Constants.activePlayer = playerToSwap;
 		Players [playerToSwap].transform.position = playerPosition;
 		Players [playerToSwap].transform.eulerAngles = playerRotaton;
-		// The old velocity is added to whatever velocity the incoming body already has rather than
-		// replacing it. A vehicle left at rest therefore continues at the old speed, while one
-		// deactivated while moving keeps its previous speed as well.
-		Players [playerToSwap].GetComponent<Rigidbody> ().velocity += playerSpeed;
+		// The incoming vehicle takes the old vehicle's velocity, whatever velocity it had before.
+		Players [playerToSwap].GetComponent<Rigidbody> ().velocity = playerSpeed;
 		
 	}
 }

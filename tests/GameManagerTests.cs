@@ -68,4 +68,40 @@ public class GameManagerTests
 
 		Assert.Equal (new [] { character }, Engine.scene.Where (o => o.name.StartsWith ("Character/")).Select (o => o.name));
 	}
+
+	[Fact]
+	public void BoatRoundSwitchesOnTheLevelsStartingVehicleAtTheBoatStartPoint ()
+	{
+		GameManager manager = GameplayScene.Build (4, 18, 1);
+		Constants.startingPlayerPerLevel [18] = 1;
+		try {
+			GameplayScene.Play ();
+		} finally {
+			Constants.startingPlayerPerLevel [18] = 0;
+		}
+
+		Assert.Equal (new [] { false, true, false }, manager.Players.Select (p => p.activeSelf));
+		Assert.True (Spawned ("BoatLevels/Level018(Clone)"));
+		Assert.DoesNotContain (Engine.scene, o => o.name.StartsWith ("Character/"));
+		Assert.Equal (new Vector3 (-230.3f, 4.858f, 0.34f), manager.Players [1].transform.position);
+		Assert.Equal (new Vector3 (0, 90, 0), manager.Players [1].transform.eulerAngles);
+	}
+
+	[Fact]
+	public void SwapPlayerPutsTheNewVehicleWhereTheOldOneWasAndSpawnsTheEffect ()
+	{
+		GameManager manager = GameplayScene.Build (4, 0, 1);
+		GameplayScene.Play ();
+		manager.Players [0].GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, 12);
+		// Vehicle 2 was swapped out while it moved.
+		manager.Players [1].GetComponent<Rigidbody> ().velocity = new Vector3 (5, 0, 0);
+		manager.gameObject.SendMessage ("SwapPlayer", 2);
+
+		Assert.Equal (new [] { false, true, false }, manager.Players.Select (p => p.activeSelf));
+		Assert.Equal (1, Constants.activePlayer);
+		Assert.Equal (new Vector3 (-177.214f, 4, 0.34f), manager.Players [1].transform.position);
+		Assert.Equal (new Vector3 (0, 90, 0), manager.Players [1].transform.eulerAngles);
+		Assert.Equal (new Vector3 (0, 0, 12), manager.Players [1].GetComponent<Rigidbody> ().velocity);
+		Assert.Equal (new Vector3 (-177.214f, 4, 1.34f), Engine.scene.Find (o => o.name == "FXIce(Clone)").transform.position);
+	}
 }
