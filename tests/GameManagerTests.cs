@@ -104,4 +104,42 @@ public class GameManagerTests
 		Assert.Equal (new Vector3 (0, 0, 12), manager.Players [1].GetComponent<Rigidbody> ().velocity);
 		Assert.Equal (new Vector3 (-177.214f, 4, 1.34f), Engine.scene.Find (o => o.name == "FXIce(Clone)").transform.position);
 	}
+
+	[Theory]
+	[InlineData (2, 0, true)]
+	[InlineData (2, 1, false)]
+	[InlineData (3, 0, false)]
+	public void RateUsPromptSpawnsOnItsLevelUntilThePlayerHasRated (int level, int rateUs, bool spawned)
+	{
+		GameplayScene.Build (1, level, 1);
+		PlayerPrefs.SetInt ("RateUs", rateUs);
+		GameplayScene.Play ();
+
+		Assert.Equal (spawned, Spawned ("Menu/RateUsMenu(Clone)"));
+	}
+
+	[Fact]
+	public void HideAndShowHudMenuAreHarmlessWhenRepeated ()
+	{
+		GameplayScene.Build (1, 0, 1);
+		GameplayScene.Play ();
+		GameObject hud = GameObject.FindGameObjectWithTag ("HudMenu");
+
+		GameManager.Instance.HideHudMenu ();
+		GameManager.Instance.HideHudMenu ();
+		Assert.False (hud.activeSelf);
+		GameManager.Instance.ShowHudMenu ();
+		GameManager.Instance.ShowHudMenu ();
+		Assert.True (hud.activeSelf);
+	}
+
+	[Fact]
+	public void DescriptionPopupSpawnsThroughSendMessage ()
+	{
+		GameManager manager = GameplayScene.Build (1, 0, 1);
+		GameplayScene.Play ();
+		manager.gameObject.SendMessage ("InstanstiateDescriptionPopup");
+
+		Assert.True (Spawned ("Description(Clone)"));
+	}
 }
