@@ -628,10 +628,9 @@ public class GameManager : MonoBehaviour
 		EffectRotation = Players [Constants.activePlayer].transform.rotation;
 		playerSpeed = Players [Constants.activePlayer].GetComponent<Rigidbody> ().velocity;
 		playerPositionForEffect = playerPosition;
-		// The offset is one unit of this manager's own local forward, not the vehicle's forward.
-		// With an unrotated manager the effect spawns one unit along world +Z from the vehicle,
-		// for example (10, 0, 5) becomes (10, 0, 6).
-		playerPositionForEffect += transform.InverseTransformDirection (Vector3.forward);
+		// The effect spawns one unit ahead of the vehicle, along its own forward: a vehicle at
+		// (10, 0, 5) facing yaw 90 puts it at (11, 0, 5).
+		playerPositionForEffect += Players [Constants.activePlayer].transform.TransformDirection (Vector3.forward);
 		// Deactivating the root hides the whole vehicle hierarchy. The Players entry may therefore
 		// be a child object, and any other vehicle sharing that root goes inactive with it.
 		Players [Constants.activePlayer].transform.root.gameObject.SetActive (false);

@@ -102,7 +102,7 @@ public class GameManagerTests
 		Assert.Equal (new Vector3 (-177.214f, 4, 0.34f), manager.Players [1].transform.position);
 		Assert.Equal (new Vector3 (0, 90, 0), manager.Players [1].transform.eulerAngles);
 		Assert.Equal (new Vector3 (0, 0, 12), manager.Players [1].GetComponent<Rigidbody> ().velocity);
-		Assert.Equal (new Vector3 (-177.214f, 4, 1.34f), Engine.scene.Find (o => o.name == "FXIce(Clone)").transform.position);
+		Assert.Equal (new Vector3 (-176.214f, 4, 0.34f), Engine.scene.Find (o => o.name == "FXIce(Clone)").transform.position);
 	}
 
 	[Theory]

@@ -105,9 +105,9 @@ namespace UnityEngine
 			get { return parent == null ? this : parent.root; }
 		}
 
-		public Vector3 InverseTransformDirection (Vector3 direction)
+		public Vector3 TransformDirection (Vector3 direction)
 		{
-			return Quaternion.Inverse (rotation) * direction;
+			return rotation * direction;
 		}
 	}
 }
