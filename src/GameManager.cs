@@ -15,7 +15,7 @@ public class GameManager : MonoBehaviour
 	Quaternion EffectRotation;
 	Vector3 playerPosition;
 	Vector3 playerPositionForEffect;
-	Vector3 playerRotaton;
+	Vector3 playerRotation;
 	Vector3 playerSpeed;
 
 	void Awake ()
@@ -624,7 +624,7 @@ public class GameManager : MonoBehaviour
 		// Position, rotation and velocity must be read before the current vehicle is deactivated
 		// below, because the incoming vehicle is placed from these values.
 		playerPosition = Players [Constants.activePlayer].transform.position;
-		playerRotaton = Players [Constants.activePlayer].transform.eulerAngles;
+		playerRotation = Players [Constants.activePlayer].transform.eulerAngles;
 		EffectRotation = Players [Constants.activePlayer].transform.rotation;
 		playerSpeed = Players [Constants.activePlayer].GetComponent<Rigidbody> ().velocity;
 		playerPositionForEffect = playerPosition;
@@ -646,7 +646,7 @@ public class GameManager : MonoBehaviour
 		// current index, the same vehicle is switched off and on again and keeps its velocity.
 		Constants.activePlayer = playerToSwap;
 		Players [playerToSwap].transform.position = playerPosition;
-		Players [playerToSwap].transform.eulerAngles = playerRotaton;
+		Players [playerToSwap].transform.eulerAngles = playerRotation;
 		// The incoming vehicle takes the old vehicle's velocity, whatever velocity it had before.
 		Players [playerToSwap].GetComponent<Rigidbody> ().velocity = playerSpeed;
 		
