@@ -93,13 +93,13 @@ public class GameManager : MonoBehaviour
 			if (Constants.modeSpecificCharacterSelection) {
 				// The path is built as "Character/player" followed by mode and character with no
 				// padding, so mode 1 with character 2 loads "Character/player12".
-				Instantiate (Resources.Load (("Character/player" + Constants.CurrentMode + Constants.CurrentCharacter)));
+				Instantiate (Resources.Load ("Character/player" + Constants.CurrentMode + Constants.CurrentCharacter));
 			} else if (Constants.ModeSelectedCharacters) {
-				Instantiate (Resources.Load (("Character/" + Constants.modeSelectedCharacterName)));
+				Instantiate (Resources.Load ("Character/" + Constants.modeSelectedCharacterName));
 			} else {
 				// The "0" is literal text, so character 3 loads "player03" and character 12 loads
 				// "player012".
-				Instantiate (Resources.Load (("Character/player0" + Constants.CurrentCharacter)));
+				Instantiate (Resources.Load ("Character/player0" + Constants.CurrentCharacter));
 			}
 		} else if (Constants.scenetoload == 4) {
 			// Boat scenes do not spawn a character from Resources. The starting vehicle index
@@ -117,18 +117,18 @@ public class GameManager : MonoBehaviour
 		if (Constants.scenetoload == 1) {
 			// The "0" prefix is literal text, so level 5 loads "Level05" and level 12 loads
 			// "Level012". Prefab names above level 9 must follow that pattern.
-			Instantiate (Resources.Load (("WaterLevels/Level0" + Constants.CurrentLevel)));  
+			Instantiate (Resources.Load ("WaterLevels/Level0" + Constants.CurrentLevel));  
 		}
 		if (Constants.scenetoload == 2) {
-			Instantiate (Resources.Load (("JungleLevels/Level0" + Constants.CurrentLevel)));  
+			Instantiate (Resources.Load ("JungleLevels/Level0" + Constants.CurrentLevel));  
 		}
 		if (Constants.scenetoload == 3) {
-			Instantiate (Resources.Load (("KnightLevels/Level0" + Constants.CurrentLevel)));  
+			Instantiate (Resources.Load ("KnightLevels/Level0" + Constants.CurrentLevel));  
 		}
 		// The four checks are independent ifs, so only one level can load because scenetoload
 		// holds a single value.
 		if (Constants.scenetoload == 4) {
-			Instantiate (Resources.Load (("BoatLevels/Level0" + Constants.CurrentLevel)));  
+			Instantiate (Resources.Load ("BoatLevels/Level0" + Constants.CurrentLevel));  
 		}
 
 	}
